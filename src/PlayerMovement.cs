@@ -196,7 +196,7 @@ public class PlayerMovement : MonoBehaviour {
 				PlayerPrefs.Save ();
 			}
 		} else {
-			PlayerPrefs.SetInt (key, 0);
+			PlayerPrefs.SetInt (key, myScore);
 		}
 	}
 //----SAVING THE COINS-------
@@ -213,7 +213,7 @@ public class PlayerMovement : MonoBehaviour {
 			PlayerPrefs.Save ();
 	
 		} else {
-			PlayerPrefs.SetInt (key, 0);
+			PlayerPrefs.SetInt (key, myMoney);
 		}
 	}
 		//When Dying----
