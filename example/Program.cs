@@ -166,8 +166,9 @@ public static class Program
 		return car;
 	}
 
-	// The five player car models, hidden until a script shows one, each with a chassis and two parts.
-	static void Cars(GameObject parent)
+	// The five player car models, hidden until a script shows one, each with a chassis and two parts,
+	// handed to the owner's fields by name as the Inspector does (Garage and PlayerCarHandler name them alike).
+	static void Cars(GameObject parent, MonoBehaviour owner)
 	{
 		models = new GameObject[5];
 		chassis = new GameObject[5];
@@ -181,7 +182,10 @@ public static class Program
 			parts[i] = new[] { Thing("Part1", models[i]), Thing("Part2", models[i]) };
 			parts[i][0].SetActive(false);
 			parts[i][1].SetActive(false);
+			owner.GetType().GetField("modificationsCar" + (i + 1)).SetValue(owner, parts[i]);
 		}
+		owner.GetType().GetField("PlayerCars").SetValue(owner, models);
+		owner.GetType().GetField("chassi").SetValue(owner, chassis);
 	}
 
 	static void MenuLevel()
@@ -203,14 +207,7 @@ public static class Program
 	{
 		GameObject owner = Thing("Garage");
 		Garage garage = owner.AddComponent<Garage>();
-		Cars(null);
-		garage.PlayerCars = models;
-		garage.chassi = chassis;
-		garage.modificationsCar1 = parts[0];
-		garage.modificationsCar2 = parts[1];
-		garage.modificationsCar3 = parts[2];
-		garage.modificationsCar4 = parts[3];
-		garage.modificationsCar5 = parts[4];
+		Cars(null, garage);
 		garage.buyButton = NewButton("BuyCar", owner);
 		garage.TextThing = Label("Price");
 		foreach (string name in new[] { "NextCar", "PrevCar", "Play", "ShowRewardVideo", "Reset" })
@@ -251,15 +248,7 @@ public static class Program
 		SoundHandler sound = player.AddComponent<SoundHandler>();
 		sound.coinPickup = new AudioClip("coinPickup");
 		sound.fuelPickup = new AudioClip("fuelPickup");
-		PlayerCarHandler carHandler = player.AddComponent<PlayerCarHandler>();
-		Cars(player);
-		carHandler.PlayerCars = models;
-		carHandler.chassi = chassis;
-		carHandler.modificationsCar1 = parts[0];
-		carHandler.modificationsCar2 = parts[1];
-		carHandler.modificationsCar3 = parts[2];
-		carHandler.modificationsCar4 = parts[3];
-		carHandler.modificationsCar5 = parts[4];
+		Cars(player, player.AddComponent<PlayerCarHandler>());
 
 		PlayerMovement movement = player.AddComponent<PlayerMovement>();
 		movement.PlayerCarHandler = player;
