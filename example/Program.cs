@@ -108,6 +108,11 @@ public static class Program
 		if (player != null)
 		{
 			Console.WriteLine("player z: " + player.transform.position.z.ToString("F2", CultureInfo.InvariantCulture));
+			// The cars, coins and fuel cans that have not yet passed the player, nearest first.
+			string[] road = Object.FindObjectsOfType<Collider>().Where(c => new[] { "car", "Coin", "fuel" }.Contains(c.tag) && c.transform.position.x < 1f)
+				.OrderByDescending(c => c.transform.position.x).Select(c => c.gameObject.name + " "
+				+ c.transform.position.x.ToString("F1", CultureInfo.InvariantCulture) + " " + c.transform.position.z.ToString("F1", CultureInfo.InvariantCulture)).ToArray();
+			Console.WriteLine("road: " + string.Join(", ", road));
 		}
 		string[] spawned = Object.FindObjectsOfType<Transform>().Select(t => t.gameObject.name).Where(n => n.EndsWith("(Clone)"))
 			.GroupBy(n => n).Select(g => g.Key + " " + g.Count()).ToArray();
@@ -158,7 +163,7 @@ public static class Program
 
 	static GameObject Car(string name, GameObject prefabs)
 	{
-		GameObject car = Body(Thing(name, prefabs), "car", 0.5f, false);
+		GameObject car = Body(Thing(name, prefabs), "car", 0.3f, false);
 		car.AddComponent<Renderer>();
 		carHandler handler = car.AddComponent<carHandler>();
 		handler.randMin = 0.2f;
@@ -238,11 +243,11 @@ public static class Program
 		GameObject prefabs = Thing("Prefabs");
 		prefabs.SetActive(false);
 
-		// The player keeps to the right half of the road (z > 0); steering crosses a lane in about a second.
-		GameObject player = Body(Thing("Player"), "Untagged", 0.5f, false);
+		// The player keeps to the right half of the road (z > 0); steering crosses a lane in about half a second.
+		GameObject player = Body(Thing("Player"), "Untagged", 0.3f, false);
 		player.transform.position = new Vector3(0f, 1f, 2f);
 		Rigidbody body = player.AddComponent<Rigidbody>();
-		body.mass = 20f;
+		body.mass = 10f;
 		body.drag = 4f;
 		player.AddComponent<AudioSource>();
 		SoundHandler sound = player.AddComponent<SoundHandler>();
