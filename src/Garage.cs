@@ -283,8 +283,7 @@ public class Garage : MonoBehaviour
 		}
 
 
-		// These flags are only ever set to true, so once a car is seen as owned it stays owned for
-		// the life of this component.
+		// Once a car is seen as owned its flag stays true until Reset clears it.
 		if(PlayerPrefs.GetInt(key10) == 1)
 		{
 			car2 = true;
@@ -528,13 +527,13 @@ public class Garage : MonoBehaviour
 
 	/// <summary>
 	/// Raises the selected car's saved upgrade level by one step for 150 coins, re-reading SavedCar
-	/// first so it acts on the car shown now.
+	/// first so it acts on the car shown now. A car at level 2 is neither raised nor charged.
 	/// </summary>
 	void Upgrade()
 	{
 		getSavedCar = PlayerPrefs.GetInt(key4);
 
-		if(getSavedCar == 0 && money >= 150)
+		if(getSavedCar == 0 && money >= 150 && PlayerPrefs.GetInt(key5) < 2)
 		{
 			Car1CurrentUpgrade++;
 
@@ -555,7 +554,7 @@ public class Garage : MonoBehaviour
 			money -= 150;
 			PlayerPrefs.SetInt(key2, money);
 		}
-		if(getSavedCar == 1 && money >= 150)
+		if(getSavedCar == 1 && money >= 150 && PlayerPrefs.GetInt(key6) < 2)
 		{
 			Car2CurrentUpgrade++;
 
@@ -574,7 +573,7 @@ public class Garage : MonoBehaviour
 			money -= 150;
 			PlayerPrefs.SetInt(key2, money);
 		}
-		if(getSavedCar == 2 && money >= 150)
+		if(getSavedCar == 2 && money >= 150 && PlayerPrefs.GetInt(key7) < 2)
 		{
 			if(PlayerPrefs.GetInt(key7) == 1)
 			{
@@ -591,7 +590,7 @@ public class Garage : MonoBehaviour
 			money -= 150;
 			PlayerPrefs.SetInt(key2, money);
 		}
-		if(getSavedCar == 3 && money >= 150)
+		if(getSavedCar == 3 && money >= 150 && PlayerPrefs.GetInt(key8) < 2)
 		{
 			if(PlayerPrefs.GetInt(key8) == 1)
 			{
@@ -608,7 +607,7 @@ public class Garage : MonoBehaviour
 			money -= 150;
 			PlayerPrefs.SetInt(key2, money);
 		}
-		if(getSavedCar == 4 && money >= 150)
+		if(getSavedCar == 4 && money >= 150 && PlayerPrefs.GetInt(key9) < 2)
 		{
 			Car5CurrentUpgrade++;
 
@@ -678,9 +677,9 @@ public class Garage : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sets money, paint, selection, upgrade levels and ownership keys to 0, leaving MusicOnOff
-	/// untouched. Unity also calls a method named Reset in the Editor when the component is added
-	/// or reset from the Inspector.
+	/// Sets money, paint, selection, upgrade levels and ownership keys to 0 and clears the owned
+	/// flags, leaving MusicOnOff untouched. Unity also calls a method named Reset in the Editor when
+	/// the component is added or reset from the Inspector.
 	/// </summary>
 	void Reset()
 	{
@@ -689,6 +688,10 @@ public class Garage : MonoBehaviour
 		Car3CurrentUpgrade = 0;
 		Car4CurrentUpgrade = 0;
 		Car5CurrentUpgrade = 0;
+		car2 = false;
+		car3 = false;
+		car4 = false;
+		car5 = false;
 
         PlayerPrefs.SetInt(key2, 0);
 		PlayerPrefs.SetInt(key3, 0);

@@ -77,6 +77,14 @@ public class GarageTests : Level
 		Click("Upgrade");
 		Assert.Equal(1, PlayerPrefs.GetInt("Car5Mod"));
 		Assert.Equal(100, PlayerPrefs.GetInt("money"));
+
+		// At level 2 there is nothing left to buy, so nothing is charged.
+		PlayerPrefs.SetInt("Car5Mod", 2);
+		PlayerPrefs.SetInt("money", 150);
+		Engine.Frame();
+		Click("Upgrade");
+		Assert.Equal(2, PlayerPrefs.GetInt("Car5Mod"));
+		Assert.Equal(150, PlayerPrefs.GetInt("money"));
 	}
 
 	[Fact]
