@@ -628,41 +628,35 @@ public class Garage : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each SaveCarNMods writes the level under the same key that Update and Upgrade read through
-	/// key5 to key9, and saves at once.
+	/// Each SaveCarNMods writes the level under its key, key5 to key9, and saves at once.
 	/// </summary>
 	void SaveCar1Mods(int savedCarWithMod)
 	{
-		string mod1 = "Car1Mod";
-		PlayerPrefs.SetInt(mod1, savedCarWithMod);
+		PlayerPrefs.SetInt(key5, savedCarWithMod);
 		PlayerPrefs.Save();
 	}
 
 	void SaveCar2Mods(int savedCarWithMod)
 	{
-		string mod2 = "Car2Mod";
-		PlayerPrefs.SetInt(mod2, savedCarWithMod);
+		PlayerPrefs.SetInt(key6, savedCarWithMod);
 		PlayerPrefs.Save();
 	}
 
 	void SaveCar3Mods(int savedCarWithMod)
 	{
-		string mod3 = "Car3Mod";
-		PlayerPrefs.SetInt(mod3, savedCarWithMod);
+		PlayerPrefs.SetInt(key7, savedCarWithMod);
 		PlayerPrefs.Save();
 	}
 
 	void SaveCar4Mods(int savedCarWithMod)
 	{
-		string mod4 = "Car4Mod";
-		PlayerPrefs.SetInt(mod4, savedCarWithMod);
+		PlayerPrefs.SetInt(key8, savedCarWithMod);
 		PlayerPrefs.Save();
 	}
 
 	void SaveCar5Mods(int savedCarWithMod)
 	{
-		string mod5 = "Car5Mod";
-		PlayerPrefs.SetInt(mod5, savedCarWithMod);
+		PlayerPrefs.SetInt(key9, savedCarWithMod);
 		PlayerPrefs.Save();
 	}
 
@@ -671,8 +665,7 @@ public class Garage : MonoBehaviour
 	/// </summary>
 	void SaveColor(int saveColor)
 	{
-		int newColor = saveColor;
-		PlayerPrefs.SetInt(key3, newColor);
+		PlayerPrefs.SetInt(key3, saveColor);
 		PlayerPrefs.Save();
 	}
 
