@@ -13,8 +13,8 @@ public class DeathScreenScore : MonoBehaviour
 
 	void Start () 
 	{
-		GameObject Coin = GameObject.Find("ScoreHandler");
-		Points getPointsScript = Coin.GetComponent<Points>();
+		GameObject scoreHandler = GameObject.Find("ScoreHandler");
+		Points getPointsScript = scoreHandler.GetComponent<Points>();
 		Points = getPointsScript.points;
 		instruction = GetComponent<Text>();
 		instruction.text = "Score: " + Points;

@@ -125,8 +125,6 @@ public class PlayerMovement : MonoBehaviour {
 
 			rb.AddForce (movement2 * speed);
 			rb.AddForce (movement * speed);
-			
-			startTimer = startTimer;
 		}
 
     }
@@ -138,17 +136,17 @@ public class PlayerMovement : MonoBehaviour {
 		if (collision.gameObject.tag == "middleWall") {
 
 			if (gameObject.transform.position.z > 0) {
-				GameObject particle3 = Instantiate (particle2, new Vector3 (gameObject.transform.position.x - 0.6f, gameObject.transform.position.y, gameObject.transform.position.z - 0.5f), Quaternion.identity) as GameObject;
-				Destroy (particle3, 0.3f);
+				GameObject spawnedParticle = Instantiate (particle2, new Vector3 (gameObject.transform.position.x - 0.6f, gameObject.transform.position.y, gameObject.transform.position.z - 0.5f), Quaternion.identity) as GameObject;
+				Destroy (spawnedParticle, 0.3f);
 			}
 			else if (gameObject.transform.position.z < 0) {
-				GameObject particle3 = Instantiate (particle2, new Vector3 (gameObject.transform.position.x - 0.6f, gameObject.transform.position.y, gameObject.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
-				Destroy (particle3, 0.3f);
+				GameObject spawnedParticle = Instantiate (particle2, new Vector3 (gameObject.transform.position.x - 0.6f, gameObject.transform.position.y, gameObject.transform.position.z + 0.5f), Quaternion.identity) as GameObject;
+				Destroy (spawnedParticle, 0.3f);
 			}
 		}
 		if (collision.gameObject.tag == "car") {
-			GameObject particle3 = Instantiate (particle1, new Vector3 (gameObject.transform.position.x + -0.7f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity) as GameObject;
-			Destroy (particle3, 0.3f);
+			GameObject spawnedParticle = Instantiate (particle1, new Vector3 (gameObject.transform.position.x - 0.7f, gameObject.transform.position.y, gameObject.transform.position.z), Quaternion.identity) as GameObject;
+			Destroy (spawnedParticle, 0.3f);
 			EndGame ();
 
 		}
@@ -166,9 +164,9 @@ public class PlayerMovement : MonoBehaviour {
 			
 		}
 		if (other.gameObject.tag == "Coin") {
-			GameObject particle3 = Instantiate (particleCoin, other.transform.position, Quaternion.identity) as GameObject;
+			GameObject spawnedParticle = Instantiate (particleCoin, other.transform.position, Quaternion.identity) as GameObject;
 			Destroy (other.gameObject);
-			Destroy (particle3, 0.3f);
+			Destroy (spawnedParticle, 0.3f);
 			if (doublepoints.activeInHierarchy == true) {
 				moneyCurrent = moneyCurrent + 2;
 			}else if( doublepoints.activeInHierarchy==false){

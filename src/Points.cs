@@ -21,8 +21,8 @@ public class Points : MonoBehaviour {
 	
 	
 	GameObject Player = GameObject.Find("Player");
-	PlayerMovement Player2=Player.GetComponent<PlayerMovement> ();
-	position = Player2.transform.position;
+	PlayerMovement playerMovement=Player.GetComponent<PlayerMovement> ();
+	position = playerMovement.transform.position;
 		if (position.z < 0) {
 
 			points2 = points2 + 20 * Time.deltaTime;
@@ -36,7 +36,7 @@ public class Points : MonoBehaviour {
 		}
 
 
-		instruction.text = "" + "Score: " + points;
+		instruction.text = "Score: " + points;
 	
 
 
